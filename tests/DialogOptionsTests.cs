@@ -82,5 +82,84 @@ namespace MaxExporter.Tests
 				Assert.True(animationPanel.Enabled);
 			}
 		}
+		// The file dialog's controls have no names: the first of that type that matches.
+		static T FindIn<T>(Control parent, Predicate<T> match) where T : Control
+		{
+			foreach(Control control in parent.Controls)
+			{
+				T found = control as T;
+				if(found == null || !match(found))
+				{
+					found = FindIn<T>(control, match);
+				}
+				if(found != null)
+				{
+					return found;
+				}
+			}
+			return null;
+		}
+
+		[Fact]
+		public void ChoosingAnEventFileKeepsTheOtherEdits()
+		{
+			String path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "wheels.evt");
+			System.IO.File.WriteAllText(path, "");
+			foreach(String answer in new String[] { "Open", "Cancel" })
+			{
+				DialogOptions dialog = NewDialog();
+				NumericUpDown last = Modal.Find<NumericUpDown>(dialog, "m_numericFrameLast");
+				CheckBox collect = Modal.Find<CheckBox>(dialog, "m_checkCollectTextures");
+				DialogResult result = Modal.Run(dialog, null, () =>
+				{
+					collect.Checked = true;
+					last.Value = 50;
+					Modal.Click(Modal.Find<Button>(dialog, "m_buttonEventFileSelect"));
+				}, () =>
+				{
+					Form files = Modal.Top();
+					Assert.NotSame(dialog, files);
+					FindIn<ComboBox>(files, box => box.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+					FindIn<Button>(files, button => button.Text == answer).PerformClick();
+				}, () =>
+				{
+					Assert.True(collect.Checked);
+					Assert.Equal(50m, last.Value);
+					Modal.Click(Modal.Find<Button>(dialog, "m_buttonStart"));
+				});
+				Assert.Equal(DialogResult.OK, result);
+				Assert.Equal(answer == "Open" ? path : "door.evt", dialog.m_eventFileName);
+				Assert.True(dialog.m_flagCollectTextures);
+				Assert.Equal(50, dialog.m_animFrameLast);
+			}
+			System.IO.File.Delete(path);
+		}
+
+		[Fact]
+		public void StartWithNothingToExportKeepsTheDialogOpen()
+		{
+			DialogOptions dialog = NewDialog();
+			CheckBox geometry = Modal.Find<CheckBox>(dialog, "m_checkExportGeometry");
+			Button start = Modal.Find<Button>(dialog, "m_buttonStart");
+			DialogResult result = Modal.Run(dialog, null, () =>
+			{
+				geometry.Checked = false;
+				Modal.Find<CheckBox>(dialog, "m_checkExportAnimation").Checked = false;
+				Modal.Click(start);
+			}, () =>
+			{
+				Form message = Modal.Top();
+				Assert.Equal("Nothing to export", message.Text);
+				message.Close();
+			}, () =>
+			{
+				Assert.True(dialog.Visible);
+				geometry.Checked = true;
+				Modal.Click(start);
+			});
+			Assert.Equal(DialogResult.OK, result);
+			Assert.True(dialog.m_flagExportGeometry);
+			Assert.False(dialog.m_flagExportAnimation);
+		}
 	}
 }

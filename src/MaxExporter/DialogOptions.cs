@@ -170,7 +170,6 @@ namespace MaxExporter
 			// 
 			// m_buttonStart
 			// 
-			this.m_buttonStart.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.m_buttonStart.Location = new System.Drawing.Point(272, 193);
 			this.m_buttonStart.Name = "m_buttonStart";
 			this.m_buttonStart.Size = new System.Drawing.Size(75, 23);
@@ -435,9 +434,9 @@ namespace MaxExporter
 					if(paths == null || paths.Length == 0)
 						return;
 
+					// Keeps the other edits, then pushes the new name into the text box.
+					ToData();
 					m_eventFileName = dialog.FileName;
-					// Pushes the new name into the text box; this also rewrites every other
-					// control from the fields, so unsaved edits elsewhere are lost.
 					FromData();
 				}
 			}
@@ -448,8 +447,7 @@ namespace MaxExporter
 		{
 			ToData();
 
-			// Both exports off: DialogResult None keeps the dialog open, overriding the button's
-			// OK result.
+			// Both exports off: DialogResult None keeps the dialog open.
 			if((!m_flagExportGeometry) && (!m_flagExportAnimation))
 			{
 				MessageBox.Show(this,
