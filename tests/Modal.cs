@@ -12,10 +12,18 @@ namespace MaxExporter.Tests
 	{
 		public static DialogResult Run(Form dialog, IWin32Window owner, params Action[] steps)
 		{
+			DialogResult result = DialogResult.None;
+			Play(() => result = dialog.ShowDialog(owner), steps);
+			return result;
+		}
+
+		// Runs show, which opens a modal window, while the steps play.
+		public static void Play(Action show, params Action[] steps)
+		{
 			int next = 0;
 			int idle = 0;
+			int before = Application.OpenForms.Count;
 			Exception failure = null;
-			DialogResult result;
 			using(Timer timer = new Timer())
 			{
 				timer.Interval = 100;
@@ -30,38 +38,27 @@ namespace MaxExporter.Tests
 						}
 						else if(++idle > 30)
 						{
-							throw new Exception(dialog.Text + " did not close");
+							throw new Exception(Top().Text + " did not close");
 						}
 					}
 					catch(Exception e)
 					{
 						failure = e;
 						timer.Stop();
-						CloseFrom(dialog);
+						// Closes every window opened since, the topmost first.
+						for(int i = Application.OpenForms.Count - 1; i >= before; i--)
+						{
+							Application.OpenForms[i].Close();
+						}
 					}
 				};
 				timer.Start();
-				result = dialog.ShowDialog(owner);
+				show();
 				timer.Stop();
 			}
 			if(failure != null)
 			{
 				throw new Exception("Failed inside the modal loop", failure);
-			}
-			return result;
-		}
-
-		// Closes the dialog and every window opened above it, the topmost first.
-		static void CloseFrom(Form dialog)
-		{
-			for(int i = Application.OpenForms.Count - 1; i >= 0; i--)
-			{
-				Form form = Application.OpenForms[i];
-				form.Close();
-				if(form == dialog)
-				{
-					break;
-				}
 			}
 		}
 
