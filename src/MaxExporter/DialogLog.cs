@@ -34,7 +34,6 @@ namespace MaxExporter
 			this.ClientSize = new System.Drawing.Size(500, 300);
 			this.Controls.Add(this.m_textLog);
 			this.Name = "DialogLog";
-			this.ShowInTaskbar = false;
 			this.Text = "Exporter Log";
 			this.ResumeLayout(false);
 			this.PerformLayout();
