@@ -346,7 +346,6 @@ namespace MaxExporter
 		// Helper to update the checkboxes.
 		protected void FromData()
 		{
-			int increment = 1;
 			// Guards against reentry: setting Checked fires OnCheckChange, which must not copy
 			// half-updated control state back.
 			if((!m_isInFromData) && (!m_isInToData))
@@ -367,12 +366,12 @@ namespace MaxExporter
 				m_numericFrameFirst.Minimum = m_animMinFrame;
 				m_numericFrameFirst.Maximum = m_animMaxFrame;
 				m_numericFrameFirst.DecimalPlaces = 0;
-				m_numericFrameFirst.Increment = increment;
+				m_numericFrameFirst.Increment = 1;
 				m_numericFrameFirst.Value = m_animFrameFirst;
 				m_numericFrameLast.Minimum = m_animMinFrame;
 				m_numericFrameLast.Maximum = m_animMaxFrame;
 				m_numericFrameLast.DecimalPlaces = 0;
-				m_numericFrameLast.Increment = increment;
+				m_numericFrameLast.Increment = 1;
 				m_numericFrameLast.Value = m_animFrameLast;
 
 				// Runs while m_isInFromData is true, so UpdatePanels uses the flags rather than
@@ -399,10 +398,8 @@ namespace MaxExporter
 				m_eventFileName = m_textEventFile.Text;
 				// Frame values are whole numbers since DecimalPlaces is 0; the cast only drops the
 				// decimal type.
-				decimal val = m_numericFrameFirst.Value;
-				m_animFrameFirst = (int) val;
-				val = m_numericFrameLast.Value;
-				m_animFrameLast = (int) val;
+				m_animFrameFirst = (int) m_numericFrameFirst.Value;
+				m_animFrameLast = (int) m_numericFrameLast.Value;
 
 				m_isInToData = false;
 			}
@@ -411,7 +408,6 @@ namespace MaxExporter
 		// Select an event file.
 		void SelectEventFile()
 		{
-			String paths;
 			using(System.Windows.Forms.OpenFileDialog dialog = new System.Windows.Forms.OpenFileDialog())
 			{
 				/// Setup the dialog box.
@@ -429,9 +425,8 @@ namespace MaxExporter
 				/// Run the dialog box and save results.
 				if(System.Windows.Forms.DialogResult.OK == dialog.ShowDialog(this))
 				{
-					paths = dialog.FileName;
 					// An empty selection leaves the previous event file name unchanged.
-					if(paths == null || paths.Length == 0)
+					if(dialog.FileName == null || dialog.FileName.Length == 0)
 						return;
 
 					// Keeps the other edits, then pushes the new name into the text box.
